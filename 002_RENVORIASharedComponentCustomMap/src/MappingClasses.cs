@@ -1,0 +1,7 @@
+using System.Windows.Forms;
+using System.Xml.Serialization;  
+
+
+namespace RENVORIA.SharedComponent.CustomMapping
+{
+}

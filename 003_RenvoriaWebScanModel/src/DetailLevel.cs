@@ -1,0 +1,11 @@
+namespace Renvoria.WebScan.Model
+{
+	/// <summary>
+	/// How much detail to return for an item.
+	/// </summary>
+	public enum DetailLevel
+	{
+		Base,
+		Full
+	}
+}
