@@ -192,7 +192,7 @@ namespace RENVORIA.SharedComponent.CustomMapping
             // MultiSelect is off and CellMouseDown selects the clicked cell, so the first selected
             // cell is the one the menu opened over.
             DataGridViewCell cell = this.dgMapping.SelectedCells[0];
-            if (info.MenuType == ExportValuesMenuType.Clear)
+            if (info.MenuType == ExportValuesMenuType.Delete)
             {
                 cell.Value = "";
                 cell.Tag = null;

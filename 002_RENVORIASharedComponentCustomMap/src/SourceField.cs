@@ -120,12 +120,19 @@ namespace RENVORIA.SharedComponent.CustomMapping
 
         /// <summary>
         /// Parses a bracketed placeholder back into a type and name; text that matches no form
-        /// becomes a text constant. A null argument throws. The "{$" test must stay ahead of "{" or
-        /// document variables would parse as index fields.
+        /// becomes a text constant. A null argument throws. The "{$" test must stay ahead of "{" and
+        /// "<$" ahead of "<", or document variables and steps would parse as index fields and batch
+        /// values.
         /// </summary>
         void BuildReleaseValueFromDisplayedText(string strDisplayedText)
         {
-            if (strDisplayedText.StartsWith(c_strBatchValueStart) && strDisplayedText.EndsWith("}"))
+            if (strDisplayedText.StartsWith(c_strStepHistoryValueStart) && strDisplayedText.EndsWith(c_strBatchValueEnd))
+            {
+                this.Type = SourceFieldType.StepHistory;
+                // "<$Scan>" gives "Scan".
+                this.DisplayName = strDisplayedText.Substring(2, strDisplayedText.Length - 3);
+            }
+            else if (strDisplayedText.StartsWith(c_strBatchValueStart) && strDisplayedText.EndsWith(c_strBatchValueEnd))
             {
                 this.Type = SourceFieldType.BatchValue;
                 this.DisplayName = strDisplayedText.Substring(1, strDisplayedText.Length - 2);
@@ -146,12 +153,6 @@ namespace RENVORIA.SharedComponent.CustomMapping
             {
                 this.Type = SourceFieldType.System;
                 this.DisplayName = strDisplayedText.Substring(1, strDisplayedText.Length - 2);
-            }
-            else if (strDisplayedText.StartsWith(c_strStepHistoryValueStart) && strDisplayedText.EndsWith(c_strBatchValueEnd))
-            {
-                this.Type = SourceFieldType.StepHistory;
-                // "<$Scan>" gives "Scan".
-                this.DisplayName = strDisplayedText.Substring(2, strDisplayedText.Length - 3);
             }
             else
             {

@@ -1,0 +1,86 @@
+using System;
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using RENVORIA.SharedComponent.CustomMapping;
+
+namespace ControlsExample
+{
+    /// <summary>
+    /// One form with the mapping controls, each bound to its own value menu.
+    /// </summary>
+    public static class Program
+    {
+        static readonly IContainer components = new Container();
+
+        [STAThread]
+        public static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.Run(BuildForm());
+        }
+
+        static ExportValuesMenu BuildMenu()
+        {
+            var menu = new ExportValuesMenu(components);
+            menu.BuildDocIndexFieldsMenu(new Collection<string> { "InvoiceNumber", "Customer", "Amount" });
+            menu.AddBatchValueDropDownItems("BatchName", "Batch Name");
+            menu.AddBatchValueDropDownItems("BatchId", "Batch Id");
+            menu.AddSystemValueDropDownItems("UserName", "User Name");
+            menu.AddSystemValueDropDownItems("Date", "Date");
+            menu.AddDocValueDropDownItems("PageCount", "Page Count");
+            menu.BuildStepsHistoryMenu(new Collection<string> { "Scan", "Review", "Export" });
+            return menu;
+        }
+
+        static Form BuildForm()
+        {
+            var form = new Form { Text = "Mapping controls", ClientSize = new Size(560, 560) };
+            var layout = new FlowLayoutPanel { Dock = DockStyle.Fill, FlowDirection = FlowDirection.TopDown, WrapContents = false };
+            form.Controls.Add(layout);
+
+            var fileName = new CustomFileNameInput { CustomContextMenu = BuildMenu() };
+            fileName.FillUIWithSetting(new Collection<SourceField>
+            {
+                new SourceField("Invoice-", "Invoice-", SourceFieldType.TextConstant),
+                new SourceField("InvoiceNumber", "InvoiceNumber", SourceFieldType.DocIndexField)
+            });
+
+            var mapping = new ExportValueMapping { Size = new Size(452, 120), CustomContextMenu = BuildMenu() };
+            mapping.FillUIWithSetting(new Collection<string> { "Title", "Author", "Department" }, new Collection<MappingItem>
+            {
+                new MappingItem { TargetField = new TargetField("Title", "Title"), SourceField = new SourceField("Customer", "Customer", SourceFieldType.DocIndexField) }
+            });
+
+            var folders = new CustomFoldersSettingCtrl { Size = new Size(452, 140), CustomContextMenu = BuildMenu() };
+            var level = new FolderSetting();
+            level.ListExportValueSetting.Add(new SourceField("BatchName", "Batch Name", SourceFieldType.BatchValue));
+            var setting = new CustomFoldersSetting { RootFolder = "Exports" };
+            setting.Folders.Add(level);
+            folders.InitGUID(setting);
+
+            var items = new CustomRichTextBox { Size = new Size(452, 40) };
+            // Under Mono the underlines that mark the items hold only once the box is shown.
+            form.Shown += (sender, e) => items.FillItems(new Collection<string> { "Invoices", "Receipts", "Contracts" });
+
+            AddLabelled(layout, "File name pattern (button: value menu)", fileName);
+            // Mono's DataGridView opens no column context menu on a right-click, so a button opens
+            // the grid's menu for the selected cell.
+            var values = new Button { Text = "Values...", AutoSize = true };
+            values.Click += (sender, e) => mapping.CustomContextMenu.Show(values, 0, values.Height);
+
+            AddLabelled(layout, "Value mapping (select a value cell, then press Values...)", mapping);
+            layout.Controls.Add(values);
+            AddLabelled(layout, "Folders (right-click a node)", folders);
+            AddLabelled(layout, "Items (Delete removes a whole item)", items);
+            return form;
+        }
+
+        static void AddLabelled(Control parent, string text, Control control)
+        {
+            parent.Controls.Add(new Label { Text = text, AutoSize = true, Margin = new Padding(3, 10, 3, 0) });
+            parent.Controls.Add(control);
+        }
+    }
+}
