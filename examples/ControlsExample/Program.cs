@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Drawing;
@@ -36,7 +37,7 @@ namespace ControlsExample
 
         static Form BuildForm()
         {
-            var form = new Form { Text = "Mapping controls", ClientSize = new Size(560, 560) };
+            var form = new Form { Text = "Mapping controls", ClientSize = new Size(640, 720) };
             var layout = new FlowLayoutPanel { Dock = DockStyle.Fill, FlowDirection = FlowDirection.TopDown, WrapContents = false };
             form.Controls.Add(layout);
 
@@ -74,6 +75,28 @@ namespace ControlsExample
             layout.Controls.Add(values);
             AddLabelled(layout, "Folders (right-click a node)", folders);
             AddLabelled(layout, "Items (Delete removes a whole item)", items);
+
+            var users = new Collection<ADUser>
+            {
+                new ADUser { ID = "1", LoginName = "ann", Title = "Ann Smith" },
+                new ADUser { ID = "2", LoginName = "joanne", Title = "Joanne Brown" },
+                new ADUser { ID = "3", LoginName = "bob", Title = "Bob Stone" }
+            };
+            var people = new SelecPeopleOrGroup(users, MappingObjectType.User) { Size = new Size(614, 50) };
+            AddLabelled(layout, "People (type names separated by ';', then press the check button)", people);
+
+            var departments = new List<object>
+            {
+                new { Code = "FIN", Name = "Finance" },
+                new { Code = "HR", Name = "Human Resources" },
+                new { Code = "OPS", Name = "Operations" }
+            };
+            var item = new SelectItemControl { Size = new Size(501, 20) };
+            item.InitControl(form, departments, departments, "Name", "Code", "");
+            var itemValue = new Label { AutoSize = true };
+            item.ControlValuedChange += (sender, e) => itemValue.Text = "Value: " + item.Value;
+            AddLabelled(layout, "Item (type to pick, or press the button to search)", item);
+            layout.Controls.Add(itemValue);
             return form;
         }
 

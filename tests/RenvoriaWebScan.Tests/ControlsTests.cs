@@ -1,6 +1,7 @@
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using RENVORIA.SharedComponent.CustomMapping;
 using Xunit;
@@ -39,7 +40,7 @@ namespace RenvoriaWebScan.Tests
     [Collection("WinForms")]
     public class ControlsTests
     {
-        static Form Host(Control control)
+        internal static Form Host(Control control)
         {
             var form = new Form();
             control.Dock = DockStyle.Fill;
@@ -196,24 +197,24 @@ namespace RenvoriaWebScan.Tests
             Assert.Equal(DialogResult.Cancel, later.DialogResult);
         }
 
-        class KeyedRichTextBox : CustomRichTextBox
+        /// <summary>
+        /// Raises the key as WinForms does when the control has the focus.
+        /// </summary>
+        internal static void Press(Control control, Keys key)
         {
-            public void Press(Keys key)
-            {
-                OnKeyDown(new KeyEventArgs(key));
-            }
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { new KeyEventArgs(key) });
         }
 
         [Fact]
         public void RichTextBoxDeleteRemovesTheWholeItem()
         {
-            var box = new KeyedRichTextBox();
+            var box = new CustomRichTextBox();
             using (Host(box))
             {
                 box.FillItems(new Collection<string> { "Ann", "Bob", "Cid" });
                 box.SelectionStart = 6;
 
-                box.Press(Keys.Delete);
+                Press(box, Keys.Delete);
 
                 Assert.Equal("Ann; Cid", box.Text);
                 Assert.Equal(new[] { "Ann", "Cid" }, box.SelectedItems);
