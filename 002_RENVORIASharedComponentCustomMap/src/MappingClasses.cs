@@ -31,13 +31,13 @@ namespace RENVORIA.SharedComponent.CustomMapping
     /// </summary>
     public enum ExportValuesMenuType
     {
-        Delete,
         TextConstant,
         DocIndexField,
         DocValue,
         BatchValue,
         SystemValue,
-        BlockExportValues
+        BlockExportValues,
+        Delete
     }
 
     /// <summary>
