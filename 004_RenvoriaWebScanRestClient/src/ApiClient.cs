@@ -144,9 +144,10 @@ namespace Renvoria.WebScan.RestClient
                     Logger.WriteInfo("Trying to relogin to get new token");
                     try
                     {
-                        // Login replaces the token and rebuilds the clients, but the value
-                        // returned below is still empty, so only later calls use the new token.
+                        // Login replaces the token and rebuilds the clients; the new access
+                        // token also covers the request being retried.
                         Login();
+                        return new AuthenticationHeaderValue("Bearer", _token.access_token);
                     }
                     catch (System.Exception)
                     {
