@@ -59,7 +59,8 @@ namespace RENVORIA.SharedComponent.CustomMapping
 
         /// <summary>
         /// The values of the entries, separated by ";". An entry that is no source's shown text
-        /// stands for itself; setting a value shows its source's text.
+        /// stands for itself; setting a value shows its source's text, with MultiSelect followed by
+        /// a separator as after a pick.
         /// </summary>
         [Browsable(false)]
         public string Value
@@ -82,7 +83,8 @@ namespace RENVORIA.SharedComponent.CustomMapping
                     object source = FindSource(strValue, true);
                     lstTexts.Add(source == null ? strValue : GetDisplayText(source));
                 }
-                SetProgrammaticText(string.Join(c_chSeparator + " ", lstTexts.ToArray()));
+                string strText = string.Join(c_chSeparator + " ", lstTexts.ToArray());
+                SetProgrammaticText(this.MultiSelect && strText.Length > 0 ? strText + c_chSeparator + " " : strText);
             }
         }
 

@@ -214,14 +214,17 @@ namespace RENVORIA.SharedComponent.CustomMapping
             {
                 return;
             }
-            // The Tag is rebuilt on every click from the item text. Both names become that text,
-            // and any Tag set by AddDocValueDropDownItems is replaced.
-            SourceField oMappingField = new SourceField(e.ClickedItem.Text, e.ClickedItem.Text, SourceFieldType.DocVariable);
-            e.ClickedItem.Tag = new ExportValuesMenuItemInfo 
-            { 
-                MenuType = ExportValuesMenuType.DocValue,                
-                MappingField = oMappingField 
-            };
+            // A Tag set by AddDocValueDropDownItems is kept. Only untagged items get one built from
+            // their text.
+            if (e.ClickedItem.Tag == null)
+            {
+                SourceField oMappingField = new SourceField(e.ClickedItem.Text, e.ClickedItem.Text, SourceFieldType.DocVariable);
+                e.ClickedItem.Tag = new ExportValuesMenuItemInfo 
+                { 
+                    MenuType = ExportValuesMenuType.DocValue,                
+                    MappingField = oMappingField 
+                };
+            }
             if (CustomMenuItemClicked != null)
             {
                     CustomMenuItemClicked(sender, e);

@@ -72,7 +72,7 @@ namespace RENVORIA.SharedComponent.CustomMapping
 
         /// <summary>
         /// Always turns on ObjectAsUser, Multiline and MultiSelect, whatever the designer set.
-        /// displayValue goes to ValueMember.
+        /// displayValue goes to ValueMember, and value is shown as the starting Value.
         /// </summary>
         public void InitControl(System.Windows.Forms.Control mainControl, List<object> lstSources, List<object> lstSourcesSearching, string displayMember, string displayValue, string value)
         {
@@ -85,6 +85,7 @@ namespace RENVORIA.SharedComponent.CustomMapping
             this.autoCompleteTextBox1.MultiSelect = true;
             this.autoCompleteTextBox1.DisplayMember = displayMember;
             this.autoCompleteTextBox1.ValueMember = displayValue;
+            this.autoCompleteTextBox1.Value = value;
             #endregion
         }
         #endregion

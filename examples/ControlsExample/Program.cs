@@ -22,9 +22,13 @@ namespace ControlsExample
             Application.Run(BuildForm());
         }
 
-        static ExportValuesMenu BuildMenu()
+        /// <summary>
+        /// Delete is shown only where the control has a use for it: the value-mapping grid.
+        /// </summary>
+        static ExportValuesMenu BuildMenu(bool withDelete)
         {
             var menu = new ExportValuesMenu(components);
+            menu.deleteMenuToolStripMenuItem.Visible = withDelete;
             menu.BuildDocIndexFieldsMenu(new Collection<string> { "InvoiceNumber", "Customer", "Amount" });
             menu.AddBatchValueDropDownItems("BatchName", "Batch Name");
             menu.AddBatchValueDropDownItems("BatchId", "Batch Id");
@@ -41,20 +45,20 @@ namespace ControlsExample
             var layout = new FlowLayoutPanel { Dock = DockStyle.Fill, FlowDirection = FlowDirection.TopDown, WrapContents = false };
             form.Controls.Add(layout);
 
-            var fileName = new CustomFileNameInput { CustomContextMenu = BuildMenu() };
+            var fileName = new CustomFileNameInput { CustomContextMenu = BuildMenu(false) };
             fileName.FillUIWithSetting(new Collection<SourceField>
             {
                 new SourceField("Invoice-", "Invoice-", SourceFieldType.TextConstant),
                 new SourceField("InvoiceNumber", "InvoiceNumber", SourceFieldType.DocIndexField)
             });
 
-            var mapping = new ExportValueMapping { Size = new Size(452, 120), CustomContextMenu = BuildMenu() };
+            var mapping = new ExportValueMapping { Size = new Size(452, 120), CustomContextMenu = BuildMenu(true) };
             mapping.FillUIWithSetting(new Collection<string> { "Title", "Author", "Department" }, new Collection<MappingItem>
             {
                 new MappingItem { TargetField = new TargetField("Title", "Title"), SourceField = new SourceField("Customer", "Customer", SourceFieldType.DocIndexField) }
             });
 
-            var folders = new CustomFoldersSettingCtrl { Size = new Size(452, 140), CustomContextMenu = BuildMenu() };
+            var folders = new CustomFoldersSettingCtrl { Size = new Size(452, 140), CustomContextMenu = BuildMenu(false) };
             var level = new FolderSetting();
             level.ListExportValueSetting.Add(new SourceField("BatchName", "Batch Name", SourceFieldType.BatchValue));
             var setting = new CustomFoldersSetting { RootFolder = "Exports" };
@@ -82,7 +86,7 @@ namespace ControlsExample
                 new ADUser { ID = "2", LoginName = "joanne", Title = "Joanne Brown" },
                 new ADUser { ID = "3", LoginName = "bob", Title = "Bob Stone" }
             };
-            var people = new SelecPeopleOrGroup(users, MappingObjectType.User) { Size = new Size(614, 50) };
+            var people = new SelecPeopleOrGroup(users, MappingObjectType.User) { Width = 614 };
             AddLabelled(layout, "People (type names separated by ';', then press the check button)", people);
 
             var departments = new List<object>
@@ -92,8 +96,8 @@ namespace ControlsExample
                 new { Code = "OPS", Name = "Operations" }
             };
             var item = new SelectItemControl { Size = new Size(501, 20) };
-            item.InitControl(form, departments, departments, "Name", "Code", "");
-            var itemValue = new Label { AutoSize = true };
+            item.InitControl(form, departments, departments, "Name", "Code", "HR");
+            var itemValue = new Label { AutoSize = true, Text = "Value: " + item.Value };
             item.ControlValuedChange += (sender, e) => itemValue.Text = "Value: " + item.Value;
             AddLabelled(layout, "Item (type to pick, or press the button to search)", item);
             layout.Controls.Add(itemValue);

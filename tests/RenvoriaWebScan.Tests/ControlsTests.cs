@@ -23,6 +23,7 @@ namespace RenvoriaWebScan.Tests
             BuildDocIndexFieldsMenu(new Collection<string> { "Invoice", "Date" });
             AddBatchValueDropDownItems("BatchName", "Batch Name");
             AddSystemValueDropDownItems("User", "User");
+            AddDocValueDropDownItems("PageCount", "Page Count");
             BuildStepsHistoryMenu(new Collection<string> { "Scan" });
         }
 
@@ -97,19 +98,22 @@ namespace RenvoriaWebScan.Tests
                 mapping.CustomContextMenu = menu;
                 var grid = (DataGridView)mapping.Controls["dgMapping"];
                 var mapped = new MappingItem { TargetField = new TargetField("Title", "Title"), SourceField = new SourceField("Invoice", "Invoice", SourceFieldType.DocIndexField) };
-                mapping.FillUIWithSetting(new Collection<string> { "Title", "Author" }, new Collection<MappingItem> { mapped });
+                mapping.FillUIWithSetting(new Collection<string> { "Title", "Author", "Pages" }, new Collection<MappingItem> { mapped });
 
                 grid.CurrentCell = grid.Rows[1].Cells[1];
                 menu.stepsHistoryToolStripMenuItem.DropDownItems[0].PerformClick();
+                grid.CurrentCell = grid.Rows[2].Cells[1];
+                menu.docValuesToolStripMenuItem.DropDownItems[1].PerformClick();
                 var afterPick = mapping.GetItemMappings();
                 grid.CurrentCell = grid.Rows[0].Cells[1];
                 menu.Click(menu.deleteMenuToolStripMenuItem);
                 var afterDelete = mapping.GetItemMappings();
 
-                Assert.Equal(new[] { "Title", "Author" }, afterPick.Select(m => m.TargetField.StaticName));
+                Assert.Equal(new[] { "Title", "Author", "Pages" }, afterPick.Select(m => m.TargetField.StaticName));
                 Assert.Equal(SourceFieldType.StepHistory, afterPick[1].SourceField.Type);
                 Assert.Equal("<$Scan>", grid.Rows[1].Cells[1].Value);
-                Assert.Equal("Author", Assert.Single(afterDelete).TargetField.StaticName);
+                Assert.Equal("PageCount", afterPick[2].SourceField.StaticName);
+                Assert.Equal(new[] { "Author", "Pages" }, afterDelete.Select(m => m.TargetField.StaticName));
                 Assert.Equal("", grid.Rows[0].Cells[1].Value);
             }
         }

@@ -129,7 +129,9 @@ namespace RenvoriaWebScan.Tests
                 Assert.Equal("Ann; Bob; ", box.Text);
                 Assert.Equal("ann;bob", box.Value);
                 box.Value = "jo;zed";
-                Assert.Equal("Joanne; zed", box.Text);
+                Assert.Equal("Joanne; zed; ", box.Text);
+                box.AppendText("Ann");
+                Assert.Equal("jo;zed;ann", box.Value);
             }
         }
 
@@ -140,7 +142,8 @@ namespace RenvoriaWebScan.Tests
             using (var form = ControlsTests.Host(control))
             {
                 var sources = Users().Cast<object>().ToList();
-                control.InitControl(form, sources, sources, "Title", "LoginName", "");
+                control.InitControl(form, sources, sources, "Title", "LoginName", "bob");
+                Assert.Equal("bob", control.Value);
                 int changes = 0;
                 control.ControlValuedChange += (sender, e) => changes++;
                 var box = control.Controls["autoCompleteTextBox1"];
