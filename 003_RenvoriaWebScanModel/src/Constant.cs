@@ -8,9 +8,9 @@ namespace Renvoria.WebScan.Model
 		#region Constants
 
 		/// <summary>
-		/// hh is the 12-hour clock with no AM/PM marker, so 01:00 and 13:00 format the same.
+		/// HH is the 24-hour clock, so 01:00 and 13:00 stay apart.
 		/// </summary>
-		public const string DATE_TIME_FORMAT = "yyyy/MM/dd-hh:mm:ss";
+		public const string DATE_TIME_FORMAT = "yyyy/MM/dd-HH:mm:ss";
 		/// <summary>
 		/// Sentinel meaning no count limit; compare against it before treating a count as a number.
 		/// </summary>

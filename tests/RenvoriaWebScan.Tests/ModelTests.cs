@@ -1,3 +1,5 @@
+using System;
+using System.Globalization;
 using System.Linq;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -34,6 +36,17 @@ namespace RenvoriaWebScan.Tests
             Assert.Equal("Upload", (string)session["State"]);
             Assert.Equal("ann", (string)user["UserName"]);
             Assert.Null(user["Password"]);
+        }
+
+        [Fact]
+        public void SharedDateTimeFormatReadsBackAnAfternoonTime()
+        {
+            var afternoon = new DateTime(2020, 3, 5, 14, 7, 9);
+
+            string text = afternoon.ToString(Constant.DATE_TIME_FORMAT, CultureInfo.InvariantCulture);
+
+            Assert.Equal("2020/03/05-14:07:09", text);
+            Assert.Equal(afternoon, DateTime.ParseExact(text, Constant.DATE_TIME_FORMAT, CultureInfo.InvariantCulture));
         }
     }
 }
