@@ -124,9 +124,11 @@ namespace Renvoria.WebScan.RestClient
                     if (!res.IsSuccessStatusCode)
                     {
                         Logger.WriteInfo("Response: " + res.Content.ReadAsStringAsync().Result);
-                        Logger.WriteError("Failed to refresh the access token. Use the Empty token to send request.");
-                        // An empty bearer value goes back to the caller instead of an exception.
-                        return new AuthenticationHeaderValue("Bearer", string.Empty);
+                        Logger.WriteError("Failed to refresh the access token.");
+                        // The refused refresh token is dropped, so the resolver falls back to Login
+                        // as when there is none.
+                        _token.refresh_token = null;
+                        return AuthenticationResolver();
                     }
 
                     _token = JsonHelper.ReadAs<Token>(res.Content);

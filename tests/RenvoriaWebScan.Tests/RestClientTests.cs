@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net.Http;
+using System.Net.Http.Headers;
 using System.Text;
 using Renvoria.WebScan.Core;
 using Renvoria.WebScan.Model;
@@ -62,6 +63,17 @@ namespace RenvoriaWebScan.Tests
 
             Assert.Equal("scanner", client.CurrentUser.UserName);
             Assert.NotEmpty(client.Connector.GetAll());
+
+            // With a refresh token that is refused, or none, the stored credentials log in again.
+            foreach (var refreshToken in new[] { "refused", null })
+            {
+                var relogged = LoggedIn();
+                relogged.Connector.Token.refresh_token = refreshToken;
+                relogged.Connector.Authorization = new AuthenticationHeaderValue("Bearer", "expired");
+
+                Assert.NotEmpty(relogged.Connector.GetAll());
+                Assert.NotEqual("expired", relogged.Connector.Authorization.Parameter);
+            }
         }
 
         [Fact]

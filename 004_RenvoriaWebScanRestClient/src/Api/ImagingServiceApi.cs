@@ -20,9 +20,9 @@ namespace Renvoria.WebScan.RestClient.Api
         
         public byte[] GetFile(string name)
         {
-            // The name is not URL encoded. The response is deserialized as a byte array by the
+            // The name is URL encoded. The response is deserialized as a byte array by the
             // shared Get helper.
-            string url = APIEndPoint + "/api/imagingservice/getfile?name="+name;
+            string url = APIEndPoint + "/api/imagingservice/getfile?name="+Uri.EscapeDataString(name);
             return Get<byte[]>(url);
         }
     }
