@@ -32,9 +32,10 @@ namespace RENVORIA.SharedComponent.CustomMapping
         private bool m_bProgrammaticTextChanged;
         private ExportValuesMenu m_oContextMenu;
         /// <summary>
-        /// Chosen from the length difference between the box text and the list text. Only AddSingle
-        /// and DelelteSingle are applied; the other modes fall to the default branch, which
-        /// rewrites the box from the list.
+        /// Chosen from the length difference between the box text and the list text; a single add
+        /// or delete also needs the two texts to differ by just the character at the caret. Only
+        /// AddSingle and DelelteSingle are applied; the other modes fall to the default branch,
+        /// which rewrites the box from the list.
         /// </summary>
         private enum EditModeEnum
         {
@@ -421,10 +422,12 @@ namespace RENVORIA.SharedComponent.CustomMapping
 
             #region Verify whether multi-characters or single-char are selected
 
+            // A selection replaced by text one character longer or shorter changes the length by
+            // one too, so it counts as a multi-character edit.
             if (strTextBoxText.Length > strExportValuesText.Length)
             {
                 //Character(s) are added
-                if (strTextBoxText.Length - strExportValuesText.Length > 1)
+                if (strTextBoxText.Length - strExportValuesText.Length > 1 || strTextBoxText.Remove(Math.Max(nCursorPosition - 1, 0), 1) != strExportValuesText)
                 {
                     editMode = EditModeEnum.AddMulti;
                 }
@@ -436,7 +439,7 @@ namespace RENVORIA.SharedComponent.CustomMapping
             else if (strTextBoxText.Length < strExportValuesText.Length)
             {
                 //Character(s) are deleted
-                if (strExportValuesText.Length - strTextBoxText.Length > 1)
+                if (strExportValuesText.Length - strTextBoxText.Length > 1 || strExportValuesText.Remove(nCursorPosition, 1) != strTextBoxText)
                 {
                     editMode = EditModeEnum.DeleteMulti;
                 }
@@ -491,8 +494,8 @@ namespace RENVORIA.SharedComponent.CustomMapping
                 case EditModeEnum.DelelteSingle:
                     RemoveExportValue(ref nCursorPosition, strExportValuesText.Length - strTextBoxText.Length);
                     break;
-                // Multi-character pastes and deletions, and same-length replacements of a
-                // selection, are undone by rewriting the box from the list.
+                // Multi-character pastes and deletions, and replacements of a selection, are
+                // undone by rewriting the box from the list.
                 default:
                     strMessage = null;
                     strMessage = ExportValuesToString();

@@ -131,6 +131,7 @@ namespace RENVORIA.SharedComponent.CustomMapping
                     }
                 }
             }
+            settingForm.Dispose();
         }
 
         private void editToolStripMenuItem_Click(object sender, EventArgs e)
@@ -155,6 +156,7 @@ namespace RENVORIA.SharedComponent.CustomMapping
                     }
                 }
             }
+            settingForm.Dispose();
         }
 
         private void deleteToolStripMenuItem_Click(object sender, EventArgs e)
@@ -187,8 +189,12 @@ namespace RENVORIA.SharedComponent.CustomMapping
 
         private void m_oTreeView_DoubleClick(object sender, EventArgs e)
         {
-            // Double-click behaves the same as the Edit menu item on the selected node.
-            editToolStripMenuItem_Click(sender,e);            
+            // Double-click behaves the same as the Edit menu item on the selected node, and like
+            // that item it does nothing on the root.
+            if (m_oTreeView.SelectedNode != null && m_oTreeView.SelectedNode.Level > 0)
+            {
+                editToolStripMenuItem_Click(sender,e);
+            }
         }
 
         private void m_oTreeView_MouseDown(object sender, MouseEventArgs e)

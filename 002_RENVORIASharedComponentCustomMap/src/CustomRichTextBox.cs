@@ -276,6 +276,7 @@ namespace RENVORIA.SharedComponent.CustomMapping
         protected override void OnClick(EventArgs e)
         {
             #region control when click the control
+            base.OnClick(e);
             int firstSelection = 0;
             string strSelected = this.GetItemFromCurrentPosition(this.SelectionStart, out firstSelection);
             if (strSelected == "")

@@ -162,13 +162,17 @@ namespace RENVORIA.SharedComponent.CustomMapping
             if (m_bManualEdit)
             {
                 DataGridViewCell cell = dgMapping.Rows[e.RowIndex].Cells[e.ColumnIndex];
-                // Typed text becomes a TextConstant with the text as both names. If Value is null,
-                // m_bManualEdit stays set.
-                if (cell.Value != null)
+                // Typed text becomes a TextConstant with the text as both names; a cell left empty,
+                // or cancelled while empty, is unmapped.
+                if (cell.Value != null && cell.Value.ToString() != "")
                 {
                     cell.Tag = new SourceField(cell.Value.ToString(), cell.Value.ToString(), SourceFieldType.TextConstant);
-                    m_bManualEdit = false;
-                }                               
+                }
+                else
+                {
+                    cell.Tag = null;
+                }
+                m_bManualEdit = false;
             }
         }
 
@@ -192,10 +196,11 @@ namespace RENVORIA.SharedComponent.CustomMapping
             // MultiSelect is off and CellMouseDown selects the clicked cell, so the first selected
             // cell is the one the menu opened over.
             DataGridViewCell cell = this.dgMapping.SelectedCells[0];
+            // Tag is set ahead of Value, so ExportValueMappingChanged handlers read the new mapping.
             if (info.MenuType == ExportValuesMenuType.Delete)
             {
-                cell.Value = "";
                 cell.Tag = null;
+                cell.Value = "";
             }
             else if (info.MenuType == ExportValuesMenuType.TextConstant)
             {                
@@ -206,8 +211,8 @@ namespace RENVORIA.SharedComponent.CustomMapping
                     // cancel the edit.
                     if (source.Type != SourceFieldType.TextConstant)
                     {
-                        cell.Value = "";
                         cell.Tag = null;
+                        cell.Value = "";
                     }
                 }
                 dgMapping.Focus();
@@ -216,8 +221,8 @@ namespace RENVORIA.SharedComponent.CustomMapping
             }
             else
             {
-                cell.Value = info.MappingField.GetDisplayedText();
                 cell.Tag = info.MappingField;
+                cell.Value = info.MappingField.GetDisplayedText();
             }
         }
 
@@ -234,8 +239,8 @@ namespace RENVORIA.SharedComponent.CustomMapping
                 // Only column 1 is cleared, because column 0 is read-only.
                 if (cell.ColumnIndex == 1 && e.KeyData == Keys.Delete)
                 {                    
-                    cell.Value = "";
                     cell.Tag = null;
+                    cell.Value = "";
                 }
             }
         }
@@ -245,6 +250,8 @@ namespace RENVORIA.SharedComponent.CustomMapping
             if (this.dgMapping.CurrentCell.ColumnIndex == 1)
             {
                 TextBox oTextBox = e.Control as TextBox;
+                // The grid reuses one editing box, so the handler is removed before it is added.
+                oTextBox.TextChanged -= new EventHandler(tb_TextChanged);
                 oTextBox.TextChanged += new EventHandler(tb_TextChanged);
             }
         }
@@ -288,8 +295,8 @@ namespace RENVORIA.SharedComponent.CustomMapping
         {
             for (int i = 0; i < this.dgMapping.Rows.Count; i++)
             {
+                this.dgMapping.Rows[i].Cells[1].Tag = null;
                 this.dgMapping.Rows[i].Cells[1].Value = "";
-                this.dgMapping.Rows[i].Cells[1].Tag = null;                
             }
         }
     }

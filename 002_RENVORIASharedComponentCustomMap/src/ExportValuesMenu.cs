@@ -129,7 +129,7 @@ namespace RENVORIA.SharedComponent.CustomMapping
         {
             batchValuesToolStripMenuItem.DropDownItems.Add(item.DisplayName, null).Tag = new ExportValuesMenuItemInfo 
             { 
-                MenuType = ExportValuesMenuType.DocIndexField,
+                MenuType = ExportValuesMenuType.BatchValue,
                 MappingField = item
             };    
         }
@@ -143,7 +143,7 @@ namespace RENVORIA.SharedComponent.CustomMapping
             SourceField mappingField = new SourceField(staticName, strDisplayName, SourceFieldType.BatchValue);
             bacthValueItem.Tag = new ExportValuesMenuItemInfo 
             { 
-                MenuType = ExportValuesMenuType.DocIndexField,
+                MenuType = ExportValuesMenuType.BatchValue,
                 MappingField = mappingField
             };
         }        
@@ -152,7 +152,7 @@ namespace RENVORIA.SharedComponent.CustomMapping
         {
             systemValuesToolStripMenuItem.DropDownItems.Add(item.DisplayName, null).Tag = new ExportValuesMenuItemInfo
             {
-                MenuType = ExportValuesMenuType.DocIndexField,
+                MenuType = ExportValuesMenuType.SystemValue,
                 MappingField = item
             };    
         }
@@ -163,7 +163,7 @@ namespace RENVORIA.SharedComponent.CustomMapping
             SourceField mappingField = new SourceField(staticName, strDisplayName, SourceFieldType.System);
             oSystemValueItem.Tag = new ExportValuesMenuItemInfo 
             { 
-                MenuType = ExportValuesMenuType.DocIndexField,
+                MenuType = ExportValuesMenuType.SystemValue,
                 MappingField = mappingField
             };
         }
@@ -172,7 +172,7 @@ namespace RENVORIA.SharedComponent.CustomMapping
         {
             docValuesToolStripMenuItem.DropDownItems.Add(item.DisplayName, null).Tag = new ExportValuesMenuItemInfo 
             { 
-                MenuType = ExportValuesMenuType.DocIndexField,
+                MenuType = ExportValuesMenuType.DocValue,
                 MappingField = item
             };
         }
@@ -182,7 +182,7 @@ namespace RENVORIA.SharedComponent.CustomMapping
             SourceField mappingField = new SourceField(staticName, strDisplayName, SourceFieldType.DocVariable);
             oDocValueItem.Tag = new ExportValuesMenuItemInfo 
             { 
-                MenuType = ExportValuesMenuType.DocIndexField,
+                MenuType = ExportValuesMenuType.DocValue,
                 MappingField = mappingField
             };
         }

@@ -111,10 +111,18 @@ namespace RENVORIA.SharedComponent.CustomMapping
             foreach (string strTarget in strTargetUser)
             {
                 Collection<ADUser> lstSearch = this.SearchUser(strTarget);
-                // Matching is by substring, so a name can be ambiguous even when it equals a Title
+                // A checked name is its selected user, found by the exact Title. Other names are
+                // matched by substring, so one can be ambiguous even when it equals a Title
                 // exactly. For example, "ann" matches both "Ann" and "Joanne". Zero or several
                 // matches give a placeholder user with ID "-1" whose LoginName and Title are the
                 // raw segment, spaces included.
+                foreach (ADUser oSelectedUser in m_oListSelectedUsers)
+                {
+                    if (oSelectedUser.Title == strTarget.Trim())
+                    {
+                        lstSearch = new Collection<ADUser> { oSelectedUser };
+                    }
+                }
                 if (lstSearch.Count != 1)
                 {
                     ADUser oNewUser = new ADUser();
@@ -140,12 +148,18 @@ namespace RENVORIA.SharedComponent.CustomMapping
         {
             int iFirstSelection = 0;
             int iCurrentPosition = this.txtSelectedAccount.SelectionStart;
-            // The probe moves the caret, so it is put back before the typed character is
-            // swallowed.
+            int iSelectionLength = this.txtSelectedAccount.SelectionLength;
+            // The probe moves the caret and clears the selection, so the caret is put back before
+            // the typed character is swallowed, and elsewhere the selection is put back for the
+            // character to replace.
             if (GetADUserFromCurrentPosition(iCurrentPosition, out iFirstSelection) != null)
             {
                 this.txtSelectedAccount.SelectionStart = iCurrentPosition;
                 e.Handled = true;
+            }
+            else
+            {
+                this.txtSelectedAccount.Select(iCurrentPosition, iSelectionLength);
             }
         }
 
@@ -163,6 +177,7 @@ namespace RENVORIA.SharedComponent.CustomMapping
             {
                 int iFirstSelection = 0;
                 int iCurrentPosition = this.txtSelectedAccount.SelectionStart;
+                int iSelectionLength = this.txtSelectedAccount.SelectionLength;
                 ADUser oUser = null;
                 // 39 is {Right}.
                 if (e.KeyValue == 37 || e.KeyValue == 39)  // 37:{Left}
@@ -205,9 +220,11 @@ namespace RENVORIA.SharedComponent.CustomMapping
                 {
                     // Get Current user
                     oUser = GetADUserFromCurrentPosition(this.txtSelectedAccount.SelectionStart, out iFirstSelection);
-                    // Outside an underlined name, Delete and Backspace edit normally.
+                    // Outside an underlined name, Delete and Backspace edit normally, on the
+                    // selection that the probe cleared.
                     if (oUser == null)
                     {
+                        this.txtSelectedAccount.Select(iCurrentPosition, iSelectionLength);
                         return;
                     }
 
@@ -281,6 +298,7 @@ namespace RENVORIA.SharedComponent.CustomMapping
                         sDisplayName += searchUser + " ; ";
                     }
                 }
+                m_oListSelectedUsers = lstSelectedUsers;
                 this.SetProgrammaticText(lstSelectedUsers, sDisplayName, true);
             }
             finally
@@ -351,7 +369,7 @@ namespace RENVORIA.SharedComponent.CustomMapping
                         else if (foundUsers.Count == 1)
                         {
                             // find in the existing list
-                            m_oListSelectedUsers.Add(foundUsers[0]);
+                            this.AddNewUserToSelectedUser(foundUsers[0]);
                         }
                         else if (foundUsers.Count > 1)
                         {

@@ -64,6 +64,7 @@ namespace RENVORIA.SharedComponent.CustomMapping
             {
                 this.autoCompleteTextBox1.Value = frm.autoCompleteTextBox1.Value;
             }
+            frm.Dispose();
            #endregion
         }
         #endregion

@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Linq;
@@ -93,9 +95,13 @@ namespace RenvoriaWebScan.Tests
         {
             var mapping = new ExportValueMapping();
             var menu = new ClickableMenu();
+            var counts = new List<int>();
+            var types = new List<ExportValuesMenuType>();
             using (Host(mapping))
             {
                 mapping.CustomContextMenu = menu;
+                mapping.ExportValueMappingChanged += () => counts.Add(mapping.GetItemMappings().Count);
+                menu.CustomMenuItemClicked += (sender, e) => types.Add(((ExportValuesMenuItemInfo)e.ClickedItem.Tag).MenuType);
                 var grid = (DataGridView)mapping.Controls["dgMapping"];
                 var mapped = new MappingItem { TargetField = new TargetField("Title", "Title"), SourceField = new SourceField("Invoice", "Invoice", SourceFieldType.DocIndexField) };
                 mapping.FillUIWithSetting(new Collection<string> { "Title", "Author", "Pages" }, new Collection<MappingItem> { mapped });
@@ -115,6 +121,19 @@ namespace RenvoriaWebScan.Tests
                 Assert.Equal("PageCount", afterPick[2].SourceField.StaticName);
                 Assert.Equal(new[] { "Author", "Pages" }, afterDelete.Select(m => m.TargetField.StaticName));
                 Assert.Equal("", grid.Rows[0].Cells[1].Value);
+                Assert.Equal(new[] { 2, 3, 2 }, counts);
+
+                // An edit of an empty cell left without typing leaves the Delete key working.
+                grid.BeginEdit(false);
+                grid.EndEdit();
+                grid.CurrentCell = grid.Rows[1].Cells[1];
+                Raise(grid, "OnKeyUp", new KeyEventArgs(Keys.Delete));
+                Assert.Equal("Pages", Assert.Single(mapping.GetItemMappings()).TargetField.StaticName);
+                Assert.Equal(1, counts.Last());
+
+                menu.batchValuesToolStripMenuItem.DropDownItems[1].PerformClick();
+                menu.systemValuesToolStripMenuItem.DropDownItems[0].PerformClick();
+                Assert.Equal(new[] { ExportValuesMenuType.BatchValue, ExportValuesMenuType.DocValue, ExportValuesMenuType.Delete, ExportValuesMenuType.BatchValue, ExportValuesMenuType.SystemValue }, types.ToArray());
             }
         }
 
@@ -147,6 +166,16 @@ namespace RenvoriaWebScan.Tests
                 Assert.Equal("xab", box.Text);
                 Assert.Equal(SourceFieldType.TextConstant, Assert.Single(input.ListExportValueSetting).Type);
                 Assert.Equal(3, changes);
+
+                // A selection replaced by one character less or more is undone like any other
+                // multi-character edit.
+                box.Select(0, 2);
+                box.SelectedText = "y";
+                Assert.Equal("xab", box.Text);
+                box.Select(0, 2);
+                box.SelectedText = "pqr";
+                Assert.Equal("xab", box.Text);
+                Assert.Equal("xab", Assert.Single(input.ListExportValueSetting).StaticName);
             }
         }
 
@@ -161,9 +190,20 @@ namespace RenvoriaWebScan.Tests
                 folder.ListExportValueSetting.Add(new SourceField("Level" + i, "Level" + i, SourceFieldType.BatchValue));
                 setting.Folders.Add(folder);
             }
+            var menu = new ClickableMenu();
             using (Host(control))
             {
                 control.InitGUID(setting);
+                control.CustomContextMenu = menu;
+                control.m_oTreeView.SelectedNode = control.m_oTreeView.Nodes[0];
+                using (Answer<CustomFolderSettingForm>(dialog =>
+                {
+                    menu.IndexField(0).PerformClick();
+                    ((IButtonControl)dialog.AcceptButton).PerformClick();
+                }))
+                {
+                    Raise(control.m_oTreeView, "OnDoubleClick", EventArgs.Empty);
+                }
 
                 var result = control.CustomFoldersSetting;
 
@@ -202,11 +242,35 @@ namespace RenvoriaWebScan.Tests
         }
 
         /// <summary>
-        /// Raises the key as WinForms does when the control has the focus.
+        /// Raises the event through its On method, as WinForms does for the control with the focus.
         /// </summary>
+        internal static void Raise(Control control, string method, EventArgs e)
+        {
+            typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
+        }
+
         internal static void Press(Control control, Keys key)
         {
-            typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { new KeyEventArgs(key) });
+            Raise(control, "OnKeyDown", new KeyEventArgs(key));
+        }
+
+        /// <summary>
+        /// Answers the next open dialog of type T from a timer, as a user would while it is shown.
+        /// </summary>
+        internal static Timer Answer<T>(Action<T> answer) where T : Form
+        {
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (sender, e) =>
+            {
+                var dialog = Application.OpenForms.OfType<T>().FirstOrDefault();
+                if (dialog != null)
+                {
+                    timer.Stop();
+                    answer(dialog);
+                }
+            };
+            timer.Start();
+            return timer;
         }
 
         [Fact]

@@ -33,6 +33,16 @@ namespace RenvoriaWebScan.Tests
                 Assert.Equal("ann", users[1].LoginName.Trim());
                 Assert.Equal("zed", users[2].Title.Trim());
             }
+
+            // A name found by its login is kept as that user, though its Title is part of another.
+            var lee = new ADUser { ID = "4", LoginName = "ann.lee", Title = "Ann" };
+            var byLogin = new SelecPeopleOrGroup(new Collection<ADUser> { lee, Users()[1] }, MappingObjectType.User);
+            using (ControlsTests.Host(byLogin))
+            {
+                byLogin.FillUIWithSetting(new Collection<string> { "ann.lee" });
+
+                Assert.Same(lee, Assert.Single(byLogin.GetSelectedUsers()));
+            }
         }
 
         [Fact]
@@ -55,6 +65,15 @@ namespace RenvoriaWebScan.Tests
                 Assert.True(box.SelectionFont.Underline);
                 Assert.Equal(1, changes);
                 Assert.Equal(new[] { "3", "2" }, picker.GetSelectedUsers().Select(u => u.ID));
+
+                // A key typed or pressed on a selection of plain text acts on the whole selection.
+                box.AppendText("zed");
+                box.Select(box.TextLength - 3, 2);
+                ControlsTests.Raise(box, "OnKeyPress", new KeyPressEventArgs('x'));
+                Assert.Equal(2, box.SelectionLength);
+                ControlsTests.Press(box, Keys.Delete);
+                Assert.Equal(box.TextLength - 3, box.SelectionStart);
+                Assert.Equal(2, box.SelectionLength);
             }
         }
 
