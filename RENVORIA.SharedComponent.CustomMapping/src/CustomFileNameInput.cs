@@ -34,7 +34,7 @@ namespace RENVORIA.SharedComponent.CustomMapping
         /// <summary>
         /// Chosen from the length difference between the box text and the list text; a single add
         /// or delete also needs the two texts to differ by just the character at the caret. Only
-        /// AddSingle and DelelteSingle are applied; the other modes fall to the default branch,
+        /// AddSingle and DeleteSingle are applied; the other modes fall to the default branch,
         /// which rewrites the box from the list.
         /// </summary>
         private enum EditModeEnum
@@ -42,7 +42,7 @@ namespace RENVORIA.SharedComponent.CustomMapping
             None = 0,
             AddSingle = 1,
             AddMulti = 2,
-            DelelteSingle = 3,
+            DeleteSingle = 3,
             DeleteMulti = 4
         }
         /// <summary>
@@ -98,14 +98,14 @@ namespace RENVORIA.SharedComponent.CustomMapping
         {
             get
             {
-                foreach (SourceField Filed in m_oListExportValueSetting)
+                foreach (SourceField oField in m_oListExportValueSetting)
                 {
-                    if (Filed.Type == SourceFieldType.TextConstant)
+                    if (oField.Type == SourceFieldType.TextConstant)
                     {
                         // Only non-empty, whitespace-only text. Its first character becomes
                         // "&nbsp;", so two spaces give "&nbsp;" followed by one space.
-                        if (((Filed.DisplayName != null) && (Filed.DisplayName.Length > 0)) && (Filed.DisplayName.Trim() == ""))
-                            Filed.StaticName = "&nbsp;" + Filed.DisplayName.Substring(1);
+                        if (((oField.DisplayName != null) && (oField.DisplayName.Length > 0)) && (oField.DisplayName.Trim() == ""))
+                            oField.StaticName = "&nbsp;" + oField.DisplayName.Substring(1);
                     }
                 }
                 return m_oListExportValueSetting;
@@ -175,9 +175,9 @@ namespace RENVORIA.SharedComponent.CustomMapping
         /// </summary>
         private void AddExportValue(ref int nCursorPosition, SourceField oNewExportValue)
         {
-            int nCacultedCursorPosition = 0;
+            int nExportValueStartPosition = 0;
             int nCursorPositionWithinString = 0;
-            int nCalculatedStartCursorPosition = 0;
+            int nExportValueEndPosition = 0;
             int nExportValueIndex = 0;
             SourceField oPreviousExportValue = null;
             SourceField oNextExportValue = null;
@@ -187,9 +187,7 @@ namespace RENVORIA.SharedComponent.CustomMapping
             if (oNewExportValue == null)
                 return;
 
-            // The out values land as follows: nCacultedCursorPosition gets the entry's start, and
-            // nCalculatedStartCursorPosition gets its last character index.
-            oCurrentExportValue = ExportValueAtCursorPosition(nCursorPosition, ref nExportValueIndex, ref nCacultedCursorPosition, ref nCalculatedStartCursorPosition, ref nCursorPositionWithinString);
+            oCurrentExportValue = ExportValueAtCursorPosition(nCursorPosition, ref nExportValueIndex, ref nExportValueStartPosition, ref nExportValueEndPosition, ref nCursorPositionWithinString);
             if (nExportValueIndex > 0)
                 oPreviousExportValue = m_oListExportValueSetting[nExportValueIndex - 1];
             if (nExportValueIndex < m_oListExportValueSetting.Count - 1)
@@ -198,7 +196,7 @@ namespace RENVORIA.SharedComponent.CustomMapping
             // Caret is on the entry's first character, or at the end of the text. New text is
             // merged onto the front of the current text constant, else onto the end of the
             // previous one; anything else is inserted before the current entry.
-            if (nCursorPosition == nCacultedCursorPosition)
+            if (nCursorPosition == nExportValueStartPosition)
             {
                 if ((oCurrentExportValue != null) && (oCurrentExportValue.Type == SourceFieldType.TextConstant) && (oNewExportValue.Type == SourceFieldType.TextConstant))
                 {
@@ -217,7 +215,7 @@ namespace RENVORIA.SharedComponent.CustomMapping
                 nCursorPosition = nCursorPosition + oNewExportValue.GetDisplayedText().Length;
 
             }
-            else if ((nCacultedCursorPosition < nCursorPosition) && (nCursorPosition <= nCalculatedStartCursorPosition))
+            else if ((nExportValueStartPosition < nCursorPosition) && (nCursorPosition <= nExportValueEndPosition))
             {
                 if (oCurrentExportValue.Type == SourceFieldType.TextConstant)
                 {
@@ -254,7 +252,7 @@ namespace RENVORIA.SharedComponent.CustomMapping
                 {
                     // A field entry can't be split. Nothing is inserted and the caret moves just
                     // past the field.
-                    nCursorPosition = nCalculatedStartCursorPosition + 1;
+                    nCursorPosition = nExportValueEndPosition + 1;
                 }
             }
             else
@@ -293,9 +291,9 @@ namespace RENVORIA.SharedComponent.CustomMapping
         /// <param name="nDeletedLength"></param>
         private void RemoveExportValue(ref int nCursorPosition, int nDeletedLength)
         {
-            int nCacultedCursorPosition = 0;
+            int nExportValueStartPosition = 0;
             int nCursorPositionWithinString = 0;
-            int nStartCursorPosition = 0;
+            int nExportValueEndPosition = 0;
             int nExportValueIndex = 0;
             SourceField oPreviousExportValue = null;
             SourceField oNextExportValue = null;
@@ -305,7 +303,7 @@ namespace RENVORIA.SharedComponent.CustomMapping
 
             // The caret is the one left after the box removed the character. For a single
             // Backspace or Delete, that is the index of the removed character in the list's text.
-            oCurrentExportValue = ExportValueAtCursorPosition(nCursorPosition, ref nExportValueIndex, ref nCacultedCursorPosition, ref nStartCursorPosition, ref nCursorPositionWithinString);
+            oCurrentExportValue = ExportValueAtCursorPosition(nCursorPosition, ref nExportValueIndex, ref nExportValueStartPosition, ref nExportValueEndPosition, ref nCursorPositionWithinString);
             if (oCurrentExportValue == null)
                 return;
 
@@ -333,7 +331,7 @@ namespace RENVORIA.SharedComponent.CustomMapping
             }
             else
             {
-                nCursorPosition = nCacultedCursorPosition;
+                nCursorPosition = nExportValueStartPosition;
                 m_oListExportValueSetting.RemoveAt(nExportValueIndex);
                 // After RemoveAt, the previous entry is still at index - 1 and the next one has
                 // shifted into index. Two text constants that are now adjacent are joined: "ab",
@@ -346,7 +344,6 @@ namespace RENVORIA.SharedComponent.CustomMapping
                 }
             }
 
-            strText = null;
             strText = ExportValuesToString();
             SetProgrammaticText(strText, nCursorPosition, true);
             if (FileNameFormatChanged != null)
@@ -445,7 +442,7 @@ namespace RENVORIA.SharedComponent.CustomMapping
                 }
                 else
                 {
-                    editMode = EditModeEnum.DelelteSingle;
+                    editMode = EditModeEnum.DeleteSingle;
                 }
             }
             else
@@ -480,7 +477,6 @@ namespace RENVORIA.SharedComponent.CustomMapping
 
             #endregion
 
-            string strMessage = null;
             switch (editMode)
             {
                 case EditModeEnum.AddSingle:
@@ -491,15 +487,13 @@ namespace RENVORIA.SharedComponent.CustomMapping
                     AddExportValue(ref nNewCursorPosition,oNewExportValue);
                     break;
 
-                case EditModeEnum.DelelteSingle:
+                case EditModeEnum.DeleteSingle:
                     RemoveExportValue(ref nCursorPosition, strExportValuesText.Length - strTextBoxText.Length);
                     break;
                 // Multi-character pastes and deletions, and replacements of a selection, are
                 // undone by rewriting the box from the list.
                 default:
-                    strMessage = null;
-                    strMessage = ExportValuesToString();
-                    SetProgrammaticText(strMessage, nNewCursorPosition, true);
+                    SetProgrammaticText(ExportValuesToString(), nNewCursorPosition, true);
                     break;
             }
         }
@@ -575,13 +569,13 @@ namespace RENVORIA.SharedComponent.CustomMapping
         {
             if (collSourceFields == null)
             {
-                m_oListExportValueSetting = new Collection<global::RENVORIA.SharedComponent.CustomMapping.SourceField>();
+                m_oListExportValueSetting = new Collection<SourceField>();
             }
             else
             {
                 // The caller's collection is copied, so later adds or removes on it don't reach
                 // this control. The entries themselves are shared.
-                m_oListExportValueSetting = new Collection<global::RENVORIA.SharedComponent.CustomMapping.SourceField>();
+                m_oListExportValueSetting = new Collection<SourceField>();
                 foreach (SourceField item in collSourceFields)
                 {
                     m_oListExportValueSetting.Add(item);

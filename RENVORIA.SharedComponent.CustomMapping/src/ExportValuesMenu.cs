@@ -139,9 +139,9 @@ namespace RENVORIA.SharedComponent.CustomMapping
         /// </summary>
         public void AddBatchValueDropDownItems(string staticName, string strDisplayName)
         {
-            ToolStripItem bacthValueItem = batchValuesToolStripMenuItem.DropDownItems.Add(strDisplayName, null);
+            ToolStripItem oBatchValueItem = batchValuesToolStripMenuItem.DropDownItems.Add(strDisplayName, null);
             SourceField mappingField = new SourceField(staticName, strDisplayName, SourceFieldType.BatchValue);
-            bacthValueItem.Tag = new ExportValuesMenuItemInfo 
+            oBatchValueItem.Tag = new ExportValuesMenuItemInfo 
             { 
                 MenuType = ExportValuesMenuType.BatchValue,
                 MappingField = mappingField
