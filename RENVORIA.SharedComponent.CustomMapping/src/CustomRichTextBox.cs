@@ -71,13 +71,12 @@ namespace RENVORIA.SharedComponent.CustomMapping
                 // This call clears the selection and moves the caret, which is why index and
                 // selLength are read first.
                 string strSelected = this.GetItemFromCurrentPosition(this.SelectionStart, out firstSelection);
-                // 37 and 39 are the Left and Right key codes; 8 and 46 below are Back and Delete.
-                if (e.KeyValue == 37 || e.KeyValue == 39)
+                if (e.KeyCode == Keys.Left || e.KeyCode == Keys.Right)
                 {
                     if (strSelected != "")
                     {
                         this.DeselectAll();
-                        if (e.KeyValue == 37)
+                        if (e.KeyCode == Keys.Left)
                         {
                             if (firstSelection < index)
                             {
@@ -104,7 +103,7 @@ namespace RENVORIA.SharedComponent.CustomMapping
                 }
 
                 
-                if (e.KeyValue == 8 || e.KeyValue == 46)
+                if (e.KeyCode == Keys.Back || e.KeyCode == Keys.Delete)
                 {
                     e.Handled = true;
                     if (strSelected != "")
@@ -114,11 +113,11 @@ namespace RENVORIA.SharedComponent.CustomMapping
                         // would hit the separator, so no item is removed.
                         if (selLength < 1)
                         {
-                            if ((e.KeyValue == 8) && (index == firstSelection))
+                            if ((e.KeyCode == Keys.Back) && (index == firstSelection))
                             {
                                 return;
                             }
-                            else if ((e.KeyValue == 46) && (index == (firstSelection + strSelected.Length)))
+                            else if ((e.KeyCode == Keys.Delete) && (index == (firstSelection + strSelected.Length)))
                             {
                                 this.SelectionStart = index;
                                 return;

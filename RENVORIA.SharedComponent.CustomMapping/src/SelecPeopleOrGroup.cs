@@ -168,7 +168,7 @@ namespace RENVORIA.SharedComponent.CustomMapping
             // At the very start of the text, Delete is swallowed.
             if (this.txtSelectedAccount.SelectionStart < 1)
             {
-                if (e.KeyValue == 46)
+                if (e.KeyCode == Keys.Delete)
                 {
                     e.Handled = true;
                 }
@@ -179,8 +179,7 @@ namespace RENVORIA.SharedComponent.CustomMapping
                 int iCurrentPosition = this.txtSelectedAccount.SelectionStart;
                 int iSelectionLength = this.txtSelectedAccount.SelectionLength;
                 ADUser oUser = null;
-                // 39 is {Right}.
-                if (e.KeyValue == 37 || e.KeyValue == 39)  // 37:{Left}
+                if (e.KeyCode == Keys.Left || e.KeyCode == Keys.Right)
                 {
                     oUser = GetADUserFromCurrentPosition(this.txtSelectedAccount.SelectionStart, out iFirstSelection);
                     if (oUser != null)
@@ -188,7 +187,7 @@ namespace RENVORIA.SharedComponent.CustomMapping
                         // The key is not marked handled, so the default arrow move still applies
                         // after this position is set.
                         this.txtSelectedAccount.DeselectAll();
-                        if (e.KeyValue == 37)
+                        if (e.KeyCode == Keys.Left)
                         {
                             if (iFirstSelection < iCurrentPosition)
                             {
@@ -214,9 +213,7 @@ namespace RENVORIA.SharedComponent.CustomMapping
                     }
                 }
 
-                // 46: {Del}
-                // 8: <-BackSpace
-                if (e.KeyValue == 8 || e.KeyValue == 46)
+                if (e.KeyCode == Keys.Back || e.KeyCode == Keys.Delete)
                 {
                     // Get Current user
                     oUser = GetADUserFromCurrentPosition(this.txtSelectedAccount.SelectionStart, out iFirstSelection);

@@ -137,19 +137,19 @@ namespace RENVORIA.SharedComponent.CustomMapping
                 this.Type = SourceFieldType.BatchValue;
                 this.DisplayName = strDisplayedText.Substring(1, strDisplayedText.Length - 2);
             }
-            else if (strDisplayedText.StartsWith(c_strDocVariableStart) && strDisplayedText.EndsWith("}"))
+            else if (strDisplayedText.StartsWith(c_strDocVariableStart) && strDisplayedText.EndsWith(c_strDocumentValuesEnd))
             {
                 this.Type = SourceFieldType.DocVariable;
                 // Strips the two-character prefix and the one-character suffix: "{$Name}" gives
                 // "Name".
                 this.DisplayName = strDisplayedText.Substring(2, strDisplayedText.Length - 3);
             }
-            else if (strDisplayedText.StartsWith(c_strDocFieldStart) && strDisplayedText.EndsWith("}"))
+            else if (strDisplayedText.StartsWith(c_strDocFieldStart) && strDisplayedText.EndsWith(c_strDocumentValuesEnd))
             {
                 this.Type = SourceFieldType.DocIndexField;
                 this.DisplayName = strDisplayedText.Substring(1, strDisplayedText.Length - 2);
             }
-            else if (strDisplayedText.StartsWith(c_strSystemValueStart) && strDisplayedText.EndsWith("]"))
+            else if (strDisplayedText.StartsWith(c_strSystemValueStart) && strDisplayedText.EndsWith(c_strSystemValueEnd))
             {
                 this.Type = SourceFieldType.System;
                 this.DisplayName = strDisplayedText.Substring(1, strDisplayedText.Length - 2);
