@@ -17,7 +17,7 @@ namespace Renvoria.WebScan.Model
         /// </summary>
         public Dictionary<string, bool> Lock { get; set; }
 
-        public RENVORIA.ImagingService.Model.ScanSetting Settings { get; set; }
+        public ScanSetting Settings { get; set; }
 
 		public bool Enabled { get; set; }
 
